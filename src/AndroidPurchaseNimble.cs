@@ -360,7 +360,7 @@ public class AndroidPurchaseNimble : MonoBehaviour {
 
 		foreach(GoogleProductTemplate tpl in AndroidInAppPurchaseManager.Client.Inventory.Products) {
 			Debug.Log("Loaded product: " + tpl.SKU + " Local Price : "+tpl.LocalizedPrice+" Price : "+tpl.Price);
-			MainScript._instance.ProductPrice.Add(tpl.SKU,tpl.LocalizedPrice);
+			MainScript._instance.ProductPrice[tpl.SKU] = tpl.LocalizedPrice;
 
 			if (AndroidInAppPurchaseManager.Client.Inventory.IsProductPurchased(tpl.SKU)) {
 				Debug.Log("REstore Product : "+tpl.SKU);

@@ -28,7 +28,7 @@ public class DataManagerScript : MonoBehaviour
 
     public bool isFirstTime;
 
-    string url = "https://docs.google.com/spreadsheets/d/e/YOUR_SHEET_ID/pub?output=tsv";
+    public string url = "https://docs.google.com/spreadsheets/d/e/YOUR_SHEET_ID/pub?output=tsv";
     public List<string> Data;
     public List<string> StaticData;
     bool isDataLoadedFromWeb;

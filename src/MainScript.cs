@@ -374,9 +374,9 @@ public class MainScript : MonoBehaviour
 
     public void ChangDirt()
     {
-        // Allows indexOfDirt to reach Dirts.Length, one past the last sprite; ChangeDirt reads
-        // Dirts[indexOfDirt] on the next recycle.
-        if (indexOfDirt < Dirts.Length)
+        // Stops at the last sprite, so ChangeDirt's Dirts[indexOfDirt] stays in range even when
+        // slow motion repeats the last SpeedIncressTimes second.
+        if (indexOfDirt < Dirts.Length - 1)
         {
             indexOfDirt++;
             if (indexOfDirt == 1)
@@ -730,9 +730,9 @@ public class MainScript : MonoBehaviour
 
     int GetRandomeIndexOfBomb()
     {
-        // Range(0,100) on ints never yields 100, so within each time band the last test, "rIndex >
-        // 50" or similar, covers the rest of 0..99.
-        int rIndex = UnityEngine.Random.Range(0, 100);
+        // Range(0,101) on ints draws 0..100; within each time band the last test, "rIndex > 50" or
+        // similar, covers the rest, and after 180 seconds 100 alone arms bomb 10.
+        int rIndex = UnityEngine.Random.Range(0, 101);
          // Seconds exactly 10, 20 and the like fall into the band whose upper bound includes them;
          // a value of exactly 10 matches no band and falls through to bomb 0.
          if (timeCouter < 10)

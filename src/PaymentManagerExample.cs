@@ -312,7 +312,7 @@ public class PaymentManagerExample
                 if (tpl.IsAvailable) {
                     Debug.Log("Price : " + tpl.LocalizedPrice+ "Name : " + tpl.DisplayName + " id "+tpl.Id);
 
-                   MainScript._instance.ProductPrice.Add(tpl.Id,tpl.LocalizedPrice);
+                   MainScript._instance.ProductPrice[tpl.Id] = tpl.LocalizedPrice;
                     availableProductsCount++;
                 }
 

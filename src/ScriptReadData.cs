@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class ScriptReadData : MonoBehaviour {
 
-	private string url = "https://docs.google.com/spreadsheets/d/e/YOUR_PUBLISHED_SHEET_ID/pub?gid=1542268270&single=true&output=tsv";
+	public string url = "https://docs.google.com/spreadsheets/d/e/YOUR_PUBLISHED_SHEET_ID/pub?gid=1542268270&single=true&output=tsv";
 
 	void Start () {
 		// Requests cell (1, 1) of the sheet's TSV output. OnRead logs only non-empty data.

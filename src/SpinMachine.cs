@@ -46,8 +46,8 @@ public class SpinMachine : MonoBehaviour
     string tempString;
     public GameObject WinPop,tryAgainPop;
     /// <summary>
-    /// RewadMultiplayer starts at 1 and becomes 2 only after Give2xRewad; nothing shown resets it,
-    /// so a later spin on the same instance keeps the doubling.
+    /// RewadMultiplayer starts at 1 and becomes 2 only after Give2xRewad; ResetAll sets it back to
+    /// 1, so a later spin pays double only after its own ad.
     /// </summary>
     int indexofGift, RewadMultiplayer = 1;
     /// <summary>
@@ -454,6 +454,7 @@ public class SpinMachine : MonoBehaviour
         isSpinerStop = false;
         isSpinStart = false;
         isSpinShow = false;
+        RewadMultiplayer = 1;
     }
     public void Action_CloseSpiner()
     {

@@ -5,10 +5,7 @@ public class masterPurchase : BaseIOSFeaturePreview {
 
     // Use this for initialization
     void Awake () {
-
-   
-
-
+        PaymentManagerExample.init();
     }
 
     public void PurchaseItem(int index) {

@@ -110,6 +110,18 @@ namespace UnityEngine
         internal override Vector2 Offset { get { return offset; } }
     }
 
+    /// <summary>A 3D box; only rigidbodies meet it, as 3D and 2D physics are apart in Unity.</summary>
+    public class BoxCollider : Component
+    {
+        public Vector3 size = Vector3.one;
+
+        internal bool Overlaps(BoxCollider other)
+        {
+            Vector3 a = transform.position, b = other.transform.position;
+            return Math.Abs(a.x - b.x) * 2 < size.x + other.size.x && Math.Abs(a.y - b.y) * 2 < size.y + other.size.y;
+        }
+    }
+
     public class Collision
     {
         public GameObject gameObject;
@@ -128,10 +140,10 @@ namespace UnityEngine
             velocity = velocity + new Vector3(0, -9.81f * dt, 0);
             transform.position = transform.position + velocity * dt;
             transform.eulerAngles = transform.eulerAngles + angularVelocity * dt;
-            Collider2D own = GetComponent<Collider2D>();
-            if (collided || own == null || !own.enabled) return;
-            foreach (Collider2D other in Engine.Components<Collider2D>())
-                if (other.gameObject != gameObject && other.enabled && other.GetComponent<Rigidbody>() == null && own.Overlaps(other))
+            BoxCollider own = GetComponent<BoxCollider>();
+            if (collided || own == null) return;
+            foreach (BoxCollider other in Engine.Components<BoxCollider>())
+                if (other.gameObject != gameObject && other.GetComponent<Rigidbody>() == null && own.Overlaps(other))
                 {
                     collided = true;
                     foreach (Component c in gameObject.components.ToArray())

@@ -131,7 +131,7 @@ namespace UnityEngine
         /// <summary>A one-finger swipe of dx pixels, seen by both the touch and the mouse input.</summary>
         public static void Swipe(float dx)
         {
-            Input.Hold(true);
+            Input.Hold(true, true);
             Step();
             Input.Swipe(dx);
             Step();

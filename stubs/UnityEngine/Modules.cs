@@ -7,11 +7,13 @@ using System.Threading.Tasks;
 
 namespace UnityEngine.Events
 {
+    public delegate void UnityAction();
+
     public class UnityEvent
     {
-        readonly List<Action> listeners = new List<Action>();
-        public void AddListener(Action call) { listeners.Add(call); }
-        public void Invoke() { foreach (Action a in listeners.ToArray()) a(); }
+        readonly List<UnityAction> listeners = new List<UnityAction>();
+        public void AddListener(UnityAction call) { listeners.Add(call); }
+        public void Invoke() { foreach (UnityAction a in listeners.ToArray()) a(); }
     }
 }
 

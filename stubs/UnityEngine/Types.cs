@@ -159,9 +159,9 @@ namespace UnityEngine
 
         internal static void Clear() { held = down = false; axisX = 0; touches.Clear(); mousePosition = new Vector3(Screen.width / 2f, Screen.height / 2f, 0); }
         internal static void Press() { down = true; }
-        internal static void Hold(bool on)
+        internal static void Hold(bool on, bool touch = false)
         {
-            if (on) { Clear(); down = true; touches.Add(new Touch { phase = TouchPhase.Began }); }
+            if (on) { Clear(); down = true; if (touch) touches.Add(new Touch { phase = TouchPhase.Began }); }
             else touches.Clear();
             held = on;
         }
@@ -214,6 +214,11 @@ namespace UnityEngine
         public static string GetString(string key) { return Get(key, 's') ?? ""; }
         public static void SetString(string key, string value) { Set(key, 's', value); }
         public static bool HasKey(string key) { return values.ContainsKey(key); }
+        /// <summary>Host side: a key's type and value, for reading a run.</summary>
+        public static string Describe(string key)
+        {
+            return values.TryGetValue(key, out var v) ? (v.Key == 'i' ? "int " : v.Key == 'f' ? "float " : "string ") + v.Value : "(none)";
+        }
         public static void DeleteKey(string key) { values.Remove(key); Save(); }
 
         public static void Save()
