@@ -665,7 +665,6 @@ public class MainScript : MonoBehaviour
         else
         {
             isreviveOneTime = true;
-            ShopScreenScript._instace.ViewCollectionScreen(false);
         }
 
         // A second death after a revive goes straight to the collection screen, so each run allows

@@ -56,12 +56,12 @@ public class AN_InAppClient
 
     public void Connect(string base64Key)
     {
-        Engine.Later(() => AndroidInAppPurchaseManager.Raise(AndroidInAppPurchaseManager.Setup, true, null));
+        Engine.Later(() => AndroidInAppPurchaseManager.Raise("setup", true, null));
     }
 
     public void RetrieveProducDetails()
     {
-        Engine.Later(() => AndroidInAppPurchaseManager.Raise(AndroidInAppPurchaseManager.Retrieved, true, null));
+        Engine.Later(() => AndroidInAppPurchaseManager.Raise("retrieved", true, null));
     }
 
     public void Purchase(string sku)
@@ -71,7 +71,7 @@ public class AN_InAppClient
         Engine.Later(() =>
         {
             if (!paid) Engine.Print("[store] Google Play: purchase of " + sku + " was not paid");
-            AndroidInAppPurchaseManager.Raise(AndroidInAppPurchaseManager.Purchased, paid, sku);
+            AndroidInAppPurchaseManager.Raise("purchased", paid, sku);
         }, 0.5f);
     }
 
@@ -79,29 +79,30 @@ public class AN_InAppClient
     {
         bool owned = Inventory.paid.Remove(sku);
         if (owned) Consumed.Add(sku);
-        Engine.Later(() => AndroidInAppPurchaseManager.Raise(AndroidInAppPurchaseManager.Consumed, owned, sku));
+        Engine.Later(() => AndroidInAppPurchaseManager.Raise("consumed", owned, sku));
     }
 }
 
 public static class AndroidInAppPurchaseManager
 {
-    public static AN_InAppClient Client { get; } = new AN_InAppClient();
+    static AN_InAppClient client;
+    public static AN_InAppClient Client { get { return client ?? (client = new AN_InAppClient()); } }
     public static AN_InAppClient Instance { get { return Client; } }
-    public static event Action<BillingResult> ActionProductPurchased { add { Purchased.Add(value); } remove { Purchased.Remove(value); } }
-    public static event Action<BillingResult> ActionProductConsumed { add { Consumed.Add(value); } remove { Consumed.Remove(value); } }
-    public static event Action<BillingResult> ActionBillingSetupFinished { add { Setup.Add(value); } remove { Setup.Remove(value); } }
-    public static event Action<BillingResult> ActionRetrieveProducsFinished { add { Retrieved.Add(value); } remove { Retrieved.Remove(value); } }
-    internal static readonly List<Action<BillingResult>> Purchased = new List<Action<BillingResult>>(), Consumed = new List<Action<BillingResult>>(),
-        Setup = new List<Action<BillingResult>>(), Retrieved = new List<Action<BillingResult>>();
+    public static event Action<BillingResult> ActionProductPurchased;
+    public static event Action<BillingResult> ActionProductConsumed;
+    public static event Action<BillingResult> ActionBillingSetupFinished;
+    public static event Action<BillingResult> ActionRetrieveProducsFinished;
 
-    internal static void Raise(List<Action<BillingResult>> handlers, bool success, string sku)
+    internal static void Raise(string what, bool success, string sku)
     {
         BillingResult result = new BillingResult { isSuccess = success, purchase = sku == null ? null : new GooglePurchaseTemplate { SKU = sku } };
-        foreach (Action<BillingResult> h in handlers.ToArray()) h(result);
+        Action<BillingResult> handlers = what == "setup" ? ActionBillingSetupFinished : what == "retrieved" ? ActionRetrieveProducsFinished
+            : what == "purchased" ? ActionProductPurchased : ActionProductConsumed;
+        if (handlers != null) handlers(result);
     }
 }
 
-public enum GPConnectionState { STATE_UNCONFIGURED, STATE_DISCONNECTED, STATE_CONNECTING, STATE_CONNECTED }
+public enum GPConnectionState { STATE_DISCONNECTED, STATE_UNCONFIGURED, STATE_CONNECTING, STATE_CONNECTED }
 public enum GPBoardTimeSpan { TODAY, WEEK, ALL_TIME }
 public enum GPCollectionType { GLOBAL, PUBLIC, FRIENDS }
 
@@ -117,9 +118,10 @@ public class GooglePlayResult
 
 public class GooglePlayConnection
 {
-    public static GooglePlayConnection Instance { get; } = new GooglePlayConnection();
-    public static GPConnectionState State { get; private set; } = GPConnectionState.STATE_DISCONNECTED;
-    public static event Action<GooglePlayConnectionResult> ActionConnectionResultReceived = delegate { };
+    static GooglePlayConnection instance;
+    public static GooglePlayConnection Instance { get { return instance ?? (instance = new GooglePlayConnection()); } }
+    public static GPConnectionState State { get; private set; }
+    public static event Action<GooglePlayConnectionResult> ActionConnectionResultReceived;
 
     public void Connect()
     {
@@ -128,7 +130,7 @@ public class GooglePlayConnection
         {
             State = GPConnectionState.STATE_CONNECTED;
             Engine.Print("[games] Google Play signed in");
-            ActionConnectionResultReceived(new GooglePlayConnectionResult { IsSuccess = true });
+            ActionConnectionResultReceived?.Invoke(new GooglePlayConnectionResult { IsSuccess = true });
         });
     }
 
@@ -154,8 +156,9 @@ public class GPLeaderBoard
 /// <summary>Play Games: a board exists for any id asked and keeps the best score; unlocked achievements are kept.</summary>
 public class GooglePlayManager
 {
-    public static GooglePlayManager Instance { get; } = new GooglePlayManager();
-    public static event Action<GooglePlayResult> ActionLeaderboardsLoaded = delegate { };
+    static GooglePlayManager instance;
+    public static GooglePlayManager Instance { get { return instance ?? (instance = new GooglePlayManager()); } }
+    public static event Action<GooglePlayResult> ActionLeaderboardsLoaded;
     public readonly Dictionary<string, GPLeaderBoard> Boards = new Dictionary<string, GPLeaderBoard>();
     public readonly HashSet<string> Achievements = new HashSet<string>();
 
@@ -209,12 +212,12 @@ public class AndroidNotificationManager
     /// <summary>Host side: the id of the notification the app was launched from, 0 for none.</summary>
     public static int LaunchNotificationId;
     public readonly Dictionary<int, AndroidNotificationBuilder> Scheduled = new Dictionary<int, AndroidNotificationBuilder>();
-    public event Action<int> OnNotificationIdLoaded = delegate { };
+    public event Action<int> OnNotificationIdLoaded;
 
     public void LocadAppLaunchNotificationId()
     {
         int id = LaunchNotificationId;
-        if (id != 0) Engine.Later(() => OnNotificationIdLoaded(id));
+        if (id != 0) Engine.Later(() => OnNotificationIdLoaded?.Invoke(id));
     }
 
     public int ScheduleLocalNotification(AndroidNotificationBuilder builder)

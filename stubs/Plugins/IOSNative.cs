@@ -75,11 +75,12 @@ namespace SA.IOSNative.StoreKit
 
     public class PaymentManager
     {
-        public static PaymentManager Instance { get; } = new PaymentManager();
-        public static event Action<VerificationResponse> OnVerificationComplete = delegate { };
-        public static event Action<Result> OnStoreKitInitComplete = delegate { };
-        public static event Action<PurchaseResult> OnTransactionComplete = delegate { };
-        public static event Action<RestoreResult> OnRestoreComplete = delegate { };
+        static PaymentManager instance;
+        public static PaymentManager Instance { get { return instance ?? (instance = new PaymentManager()); } }
+        public static event Action<VerificationResponse> OnVerificationComplete;
+        public static event Action<Result> OnStoreKitInitComplete;
+        public static event Action<PurchaseResult> OnTransactionComplete;
+        public static event Action<RestoreResult> OnRestoreComplete;
 
         readonly List<Product> products = new List<Product>();
         /// <summary>Test side: products the store reports as paid.</summary>
@@ -101,7 +102,7 @@ namespace SA.IOSNative.StoreKit
             Engine.Later(() =>
             {
                 Engine.Print("[store] App Store loaded " + products.Count + " products");
-                OnStoreKitInitComplete(new Result());
+                OnStoreKitInitComplete?.Invoke(new Result());
             });
         }
 
@@ -109,7 +110,7 @@ namespace SA.IOSNative.StoreKit
         {
             Engine.Print("[store] App Store purchase sheet for " + id);
             bool paid = Paid.Contains(id);
-            Engine.Later(() => OnTransactionComplete(paid ? new PurchaseResult(id, PurchaseState.Purchased, null)
+            Engine.Later(() => OnTransactionComplete?.Invoke(paid ? new PurchaseResult(id, PurchaseState.Purchased, null)
                 : new PurchaseResult(id, PurchaseState.Failed, new Error(2, "Payment was not completed"))), 0.5f);
         }
 
@@ -121,8 +122,8 @@ namespace SA.IOSNative.StoreKit
             Engine.Later(() =>
             {
                 foreach (Product p in products.ToArray())
-                    if (Paid.Contains(p.Id)) OnTransactionComplete(new PurchaseResult(p.Id, PurchaseState.Restored, null));
-                OnRestoreComplete(new RestoreResult(null));
+                    if (Paid.Contains(p.Id)) OnTransactionComplete?.Invoke(new PurchaseResult(p.Id, PurchaseState.Restored, null));
+                OnRestoreComplete?.Invoke(new RestoreResult(null));
             });
         }
     }
@@ -164,22 +165,24 @@ public class GK_LeaderboardResult : SA.Common.Models.Result
 /// <summary>Game Center: signs in, keeps the best score per board and every achievement reported.</summary>
 public static class GameCenterManager
 {
-    public static event Action<SA.Common.Models.Result> OnAuthFinished = delegate { };
-    public static event Action<GK_LeaderboardResult> OnLeadrboardInfoLoaded = delegate { };
-    public static event Action<GK_LeaderboardResult> OnScoreSubmitted = delegate { };
-    public static readonly Dictionary<string, GK_Leaderboard> Boards = new Dictionary<string, GK_Leaderboard>();
-    public static readonly Dictionary<string, float> Achievements = new Dictionary<string, float>();
+    public static event Action<SA.Common.Models.Result> OnAuthFinished;
+    public static event Action<GK_LeaderboardResult> OnLeadrboardInfoLoaded;
+    public static event Action<GK_LeaderboardResult> OnScoreSubmitted;
+    static Dictionary<string, GK_Leaderboard> boards;
+    static Dictionary<string, float> achievements;
+    public static Dictionary<string, GK_Leaderboard> Boards { get { return boards ?? (boards = new Dictionary<string, GK_Leaderboard>()); } }
+    public static Dictionary<string, float> Achievements { get { return achievements ?? (achievements = new Dictionary<string, float>()); } }
 
     public static void Init()
     {
-        Engine.Later(() => { Engine.Print("[games] Game Center signed in"); OnAuthFinished(new SA.Common.Models.Result()); });
+        Engine.Later(() => { Engine.Print("[games] Game Center signed in"); OnAuthFinished?.Invoke(new SA.Common.Models.Result()); });
     }
 
     public static void ReportScore(long score, string leaderboardId, long context)
     {
         if (!Boards.TryGetValue(leaderboardId, out GK_Leaderboard board)) Boards[leaderboardId] = board = new GK_Leaderboard { Id = leaderboardId };
         if (score > board.best.LongScore) board.best.LongScore = score;
-        Engine.Later(() => OnScoreSubmitted(new GK_LeaderboardResult { Leaderboard = board }));
+        Engine.Later(() => OnScoreSubmitted?.Invoke(new GK_LeaderboardResult { Leaderboard = board }));
     }
 
     public static void SubmitAchievement(float percent, string achievementId)
@@ -206,8 +209,8 @@ public class ISN_LocalNotification
 
 public class ISN_LocalNotificationsController
 {
-    public static event Action<ISN_LocalNotification> OnLocalNotificationReceived = delegate { };
-    public static event Action<SA.Common.Models.Result> OnNotificationScheduleResult = delegate { };
+    public static event Action<ISN_LocalNotification> OnLocalNotificationReceived;
+    public static event Action<SA.Common.Models.Result> OnNotificationScheduleResult;
 
     public void RequestNotificationPermissions() { Engine.Print("[notification] permission asked"); }
 
@@ -215,6 +218,6 @@ public class ISN_LocalNotificationsController
     public static void Deliver(int id)
     {
         Engine.Print("[notification] delivered " + id);
-        OnLocalNotificationReceived(new ISN_LocalNotification { Id = id });
+        OnLocalNotificationReceived?.Invoke(new ISN_LocalNotification { Id = id });
     }
 }

@@ -48,17 +48,18 @@ namespace GoogleMobileAds.Api
     /// <summary>The rewarded video: loaded unless a test said otherwise; showing it pays through OnAdRewarded.</summary>
     public class RewardBasedVideoAd
     {
-        public static RewardBasedVideoAd Instance { get; } = new RewardBasedVideoAd();
+        static RewardBasedVideoAd instance;
+        public static RewardBasedVideoAd Instance { get { return instance ?? (instance = new RewardBasedVideoAd()); } }
         /// <summary>Test side: whether a video is loaded.</summary>
         public static bool Loaded = true;
-        public event EventHandler<Reward> OnAdRewarded = delegate { };
+        public event EventHandler<Reward> OnAdRewarded;
 
         public bool IsLoaded() { return Loaded; }
 
         public void Show()
         {
             Engine.Print("[ads] AdMob rewarded video shows");
-            Engine.Later(() => OnAdRewarded(this, new Reward { Type = "reward", Amount = 1 }), 0.5f);
+            Engine.Later(() => OnAdRewarded?.Invoke(this, new Reward { Type = "reward", Amount = 1 }), 0.5f);
         }
     }
 }

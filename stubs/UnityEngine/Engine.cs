@@ -384,6 +384,8 @@ namespace UnityEngine
 
         static void RunCoroutines(bool endOfFrame)
         {
+            // A frame takes real time on a device; a request in flight gets a little of it.
+            if (coroutines.Any(c => c.waitFor is AsyncOperation op && !op.isDone)) System.Threading.Thread.Sleep(1);
             foreach (Coroutine c in coroutines.ToArray())
             {
                 if (c.done || !coroutines.Contains(c)) continue;
