@@ -935,6 +935,11 @@ public static class GameScene
 		Tap("PlayGamesSubmitOnInit", games, LeaderBordForAndroid.SubmitScoreOnInit);
 		Tap("PlayGamesScores", games, android.GetPlayerScores);
 		Tap("GameCenterBoards", games, ios.showLeaderBoard);
+		Tap("GameCenterSubmitScores", games, () => {
+			ios.SubmitLeaderbordScore(PlayerPrefs.GetInt("LevelProgress"));
+			ios.SubmitLeaderbordScoreTotalPasedPlateform(PlayerPrefs.GetInt("TotalPateformPassed"));
+			ios.SubmitLeaderbordHigestScore(PlayerPrefs.GetInt("HighScorePlateform"));
+		});
 		Tap("GameCenterAchievements", games, ios.showAchievements);
 		Tap("TestNotification", games, androidNotification.FireNotification);
 		Tap("PackForNoBars", games, time.ShowPackFromNoBars);

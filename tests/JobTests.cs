@@ -516,6 +516,10 @@ public class JobTests
         Tap("UpgradeExplosive0");
         Tap("ConfirmUpgrade");
         Assert.True(GameCenterManager.Achievements.ContainsKey("achievement_ItBegins"));
+        Tap("GameCenterSubmitScores");
+        Wait(0.1f);
+        Tap("GameCenterBoards");
+        Assert.Equal(1, Logged("[games] Game Center board highestscore: 0"));
         Tap("GameCenterAchievements");
         Assert.Equal(1, Logged("[games] Game Center achievements: "));
         Tap("PlayGamesConnect");
