@@ -94,6 +94,14 @@ static class Game
         return line.Substring(line.IndexOf("Bomb", 10));
     }
 
+    /// <summary>1.5 s after the blast the results screen shows, with no revive offer.</summary>
+    public static void ResultsWithoutRevive()
+    {
+        Wait(1.6f);
+        Assert.False(Active("GameOverScreen"));
+        Assert.True(Active("CollectScreen"));
+    }
+
     public static object Call(object target, string method, params object[] args)
     {
         return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);

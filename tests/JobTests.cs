@@ -122,9 +122,7 @@ public class JobTests
         RewardBasedVideoAd.Loaded = false;
         Play();
         Die();
-        Wait(1.6f);
-        Assert.False(Active("GameOverScreen"));
-        Assert.True(Active("CollectScreen"));
+        ResultsWithoutRevive();
         NoErrors();
     }
 
@@ -153,9 +151,7 @@ public class JobTests
         Assert.True(Find("Player").GetComponent<Collider2D>().enabled);
         Engine.Output.Clear();
         Die();
-        Wait(1.6f);
-        Assert.False(Active("GameOverScreen"));
-        Assert.True(Active("CollectScreen"));
+        ResultsWithoutRevive();
         NoErrors();
     }
 
