@@ -33,6 +33,7 @@ public static class GameScene
 		iosBoards.SetActive(false);
 		LeaderBordIOS ios = iosBoards.AddComponent<LeaderBordIOS>();
 		ios.Achivements = android.Achivements;
+		ios.LeaderbordIdTotalPassedPlateform = "leaderbord_totalplatforms";
 
 		SoundManager sound = BuildSound();
 		Make("Ads").AddComponent<AdManagerScript>();
@@ -659,7 +660,6 @@ public static class GameScene
 		shop.txt_tradeval = Label("TradeValue", screen, "0?");
 		Button trade = UiButton("Trade", screen, shop.Action_ClickOnTrade);
 		trade.interactable = false;
-		trade.image.color = new Color(1, 1, 1, 0.2f);
 		trade.gameObject.AddComponent<BoxCollider2D>().enabled = false;
 		shop.TradeButton = trade;
 		Tap("CloseGenie", screen, shop.Ation_CloseGenieScreen, 2.3f, 4);
@@ -670,6 +670,7 @@ public static class GameScene
 		Tap("CloseGenieInfo", shop.GenieInfoScreen.transform, shop.Action_CloseInfoPop, 0, -2);
 		shop.CongratulationGeniePop = Make("GenieCongratulation", null, 0, 0, false);
 		Label("GenieCongratulationText", shop.CongratulationGeniePop.transform, "Congratulations, you traded your first loot!");
+		Tap("CloseGenieCongratulation", shop.CongratulationGeniePop.transform, () => shop.CongratulationGeniePop.SetActive(false), 0, -2);
 	}
 
 	static void BuildStore(ShopScreenScript shop)
@@ -725,6 +726,7 @@ public static class GameScene
 	{
 		shop.AdsPop = Make("AdsPop", null, 0, 0, false);
 		Label("AdsPopText", shop.AdsPop.transform, "No more free bars for now, come back later!");
+		Tap("CloseAdsPop", shop.AdsPop.transform, () => shop.AdsPop.SetActive(false), 0, -2);
 
 		shop.BoostInfoPop = Make("BoostInfoPop", null, 0, 0, false);
 		Make("BoostInfoFrame", shop.BoostInfoPop.transform);
@@ -755,8 +757,8 @@ public static class GameScene
 		Transform custom = shop.CustomAdsPop.transform;
 		Tap("CloseCustomAds", custom, shop.Action_ClickonCloseCustomAds, 2, 3);
 		Tap("ViewCustomAds", custom, shop.Action_ClickonViewCustomAds, 0, -2);
-		Label("CustomAdsText", custom, string.Empty);
-		Make("CustomAdsIcon", custom).AddComponent<Image>();
+		Label("CustomAdsText", custom, shop.UrlofCustomAds[0].message);
+		Make("CustomAdsIcon", custom).AddComponent<Image>().sprite = shop.iconsCustomAds[0];
 		Make("CustomAdsFrame", custom);
 		Make("CustomAdsDecoration", custom);
 		Tap("Twitter", custom, () => main.ShareOnSocial(0), 0, -1, false);
@@ -833,7 +835,7 @@ public static class GameScene
 		Tap("DoublePrize", buttons, spin.ClickOn2x, 1, -2);
 		spin.tryAgainPop = Make("TryAgainPop", spin.transform, 0, 0, false);
 		Mesh("TryAgainText", spin.tryAgainPop.transform, "Try again!");
-		Tap("TryAgainOk", spin.tryAgainPop.transform, spin.OkButtonofPop, 0, -2);
+		Tap("TryAgainOk", spin.tryAgainPop.transform, spin.Action_CloseSpiner, 0, -2);
 	}
 
 	// ------------------------------------------------------------------ first-launch tutorial

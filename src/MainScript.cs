@@ -531,7 +531,10 @@ public class MainScript : MonoBehaviour
         SoundManager.instance.Play_Extra_Audio(DingSound);
 
         if (plateformCount % 5 == 0)
+        {
             AnimationText.SetActive(true);
+            CallbackDelay.Instance.CallAndDelay(1, () => AnimationText.SetActive(false));
+        }
 
         PlayerPrefs.SetInt("TotalPateformPassed", PlayerPrefs.GetInt("TotalPateformPassed", 0) + 1);
 
@@ -908,7 +911,7 @@ public class MainScript : MonoBehaviour
             }
         }
         
-        var TotalSize = (TempDistance);
+        var TotalSize = (TempDistance) * val;
         Debug.Log("Dist : "+TempDistance + " total : " +TotalSize);
         // Keeps the scale between 0.4 and 1.35; only the named red-button bomb goes past this, to
         // 1.6.
@@ -917,7 +920,7 @@ public class MainScript : MonoBehaviour
        else if (TotalSize < 0.4f)
             TotalSize = 0.4f;
 
-		if (nameofBomb.Equals("11_red-button-bomb"))
+		if (nameofBomb.StartsWith("Bomb11_"))
 			TotalSize = 1.6f;
 
 		Debug.Log("Bomb Naem : " + nameofBomb);

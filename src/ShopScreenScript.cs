@@ -630,7 +630,7 @@ public GameObject CollectScreen;
 			print("Watch ADs from 2x Rewads");
 			if (PlayerPrefs.HasKey("RemoveAds"))
 			{
-				Collect2xFromAds(false);
+				Collect2xFromAds(true);
 				SoundManager.instance.Play_Extra_Audio(MainScript._instance.DoubleRewadSound);
 			}
 			else
@@ -1307,6 +1307,7 @@ public GameObject CollectScreen;
 		}
 		txt_tradeval.text="0 ?";
 		UpdateBarView();
+		UpdateCoinsView();
 		TradeButton.image.color = new Color(1, 1, 1, 0.2f);
 		TradeButton.interactable = false;
 		TradeButton.gameObject.GetComponent<Collider2D>().enabled = false;

@@ -412,8 +412,8 @@ public class SpinMachine : MonoBehaviour
         ConfetiParticle.Play();
         WinPop.SetActive(false);
         tryAgainPop.SetActive(false);
-        // Uses indexofGift, which is set only on a win; on try-again it still holds the previous
-        // win, or 0 if there was none.
+        // Uses indexofGift, which is set only on a win; the try-again pop closes through
+        // Action_CloseSpiner instead.
         GiveTheRewads(indexofGift);
         DataManagerScript._instace.UpdateDataScreen();
         // The 2 s wait lets the confetti play before the wheel slides off and everything resets.
@@ -451,6 +451,9 @@ public class SpinMachine : MonoBehaviour
         StartupScreenScript.BgSwipe(false);
         StartupScreenScript.TableSetInFrountPos();
         TapToStartButton.transform.localScale = Vector3.zero;        
+        TapToStartButton.gameObject.SetActive(true);
+        if (tempString != null)
+            WinItemParent.GetChild(indexofGift).GetChild(0).GetComponent<TextMesh>().text = tempString;
         isSpinerStop = false;
         isSpinStart = false;
         isSpinShow = false;

@@ -91,13 +91,16 @@ public class JobTests
     {
         Launch(before: () => PlayerPrefs.SetInt("TotalPateformPassed", 199));
         Play();
-        Wait(30);
+        for (int i = 0; i < 3600 && MainScript._instance.plateformCount < 5; i++) Engine.Step();
+        Assert.True(Active("AnimationText"));
+        Wait(1.1f);
+        Assert.False(Active("AnimationText"));
+        Wait(28);
         int count = MainScript._instance.plateformCount;
         Assert.True(count >= 20);
         Assert.Equal("" + count, Text("ScoreText"));
         Assert.Equal(199 + count, PlayerPrefs.GetInt("TotalPateformPassed"));
         Assert.Equal(count, Logged("ExtraSource: Ding"));
-        Assert.True(Active("AnimationText"));
         Assert.True(PlayerPrefs.HasKey("FallRookieAchievement") && PlayerPrefs.HasKey("KeepFallingAchievement"));
         NoErrors();
     }
@@ -251,11 +254,16 @@ public class JobTests
         Assert.True(Active("GenieInfo"));
         Assert.Equal("1.2 M", Text("GenieCoins"));
         Assert.Equal("13?", Text("TradeValue"));
+        Assert.Equal(1f, Find("Trade").GetComponent<UnityEngine.UI.Button>().image.color.a);
+        Assert.Equal("1.2 Million", Text("CoinsText"));
         Tap("Trade");
         Wait(1.2f);
         Assert.Equal(13, Bars);
         Assert.All(Enumerable.Range(0, 6), i => Assert.Equal(0UL, Reward(i)));
+        Assert.Equal("0", Text("CoinsText"));
         Assert.False(Find("Trade").GetComponent<UnityEngine.UI.Button>().interactable);
+        Tap("CloseGenieCongratulation");
+        Assert.False(Active("GenieCongratulation"));
         Tap("CloseGenieInfo");
         Tap("CloseGenie");
         Tap("Genie");
@@ -330,6 +338,8 @@ public class JobTests
         Assert.Equal(6, PlayerPrefs.GetInt("FreeBarAdsCount"));
         Tap("FreeBar");
         Assert.True(Active("AdsPop"));
+        Tap("CloseAdsPop");
+        Assert.False(Active("AdsPop"));
         Tap("SkinsTab");
         Assert.Equal("Select", Text("GlueyLabel"));
         Tap("SelectGluey");
@@ -501,7 +511,7 @@ public class JobTests
     [Fact]
     public void Job19_LeaderboardsAndAchievements()
     {
-        Launch(before: () => { PlayerPrefs.SetInt("BestScore", 1000000); PlayerPrefs.SetInt("totalSerialBars", 10); });
+        Launch(before: () => { PlayerPrefs.SetInt("BestScore", 1000000); PlayerPrefs.SetInt("totalSerialBars", 10); PlayerPrefs.SetInt("LevelProgress", 300); PlayerPrefs.SetInt("TotalPateformPassed", 40); });
         Wait(4);
         Tap("Leaderboard");
         Tap("Achievements");
@@ -516,6 +526,8 @@ public class JobTests
         Wait(0.1f);
         Tap("GameCenterBoards");
         Assert.Equal(1, Logged("[games] Game Center board highestscore: 0"));
+        Assert.Equal(1, Logged("[games] Game Center board leaderbord_totalxp: 300"));
+        Assert.Equal(1, Logged("[games] Game Center board leaderbord_totalplatforms: 40"));
         Tap("GameCenterAchievements");
         Assert.Equal(1, Logged("[games] Game Center achievements: "));
         Tap("PlayGamesConnect");

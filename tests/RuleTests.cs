@@ -133,33 +133,38 @@ public class RuleTests
             Wait(3);
             if (stop.Item2 < 0) Assert.True(Active("TryAgainPop") && !Active("WinPop"));
             else Assert.True(Active("WinItem" + stop.Item2) && Active("WinPop"));
+            int bars = Bars;
             Tap(stop.Item2 < 0 ? "TryAgainOk" : "CollectPrize");
+            if (stop.Item2 < 0) Assert.Equal(bars, Bars);
             Wait(2.5f);
         }
         NoErrors();
     }
 
     [Fact]
-    public void SecondSpinPaysSingleAfterADoubledOne()
+    public void SecondSpinOnTheSamePrizeTakesATapAndPaysSingleAfterADoubledOne()
     {
         Launch();
         Wait(4);
         SpinMachine spin = ShopScreenScript._instace.startUpScreenScript.SpinScript;
         for (int round = 1; round <= 2; round++)
         {
-            int bars = Bars;
+            ulong gold = Reward(2);
             Tap("Rewards");
             Wait(1);
-            spin.Spin.eulerAngles = new Vector3(0, 0, 30);
+            Tap("TapToSpin");
+            spin.StopAllCoroutines();
+            spin.Spin.eulerAngles = new Vector3(0, 0, 80);
             Call(spin, "StopSpiner");
             Wait(3);
+            Assert.Equal("500 M", Text("Prize3"));
             if (round == 1)
             {
                 Tap("DoublePrize");
                 Wait(1);
             }
             Tap("CollectPrize");
-            Assert.Equal(bars + (round == 1 ? 10 : 5), Bars);
+            Assert.Equal(gold + (round == 1 ? 1000000000UL : 500000000UL), Reward(2));
             Wait(2.5f);
         }
         NoErrors();
@@ -168,18 +173,19 @@ public class RuleTests
     [Fact]
     public void CustomAdPopFollowsTheGameOverCount()
     {
-        foreach (var pop in new[] { Tuple.Create(45, "Instagram"), Tuple.Create(60, "Facebook"), Tuple.Create(11, "") })
+        foreach (var pop in new[] { Tuple.Create(10, ""), Tuple.Create(45, "Instagram"), Tuple.Create(60, "Facebook"), Tuple.Create(11, (string)null) })
         {
             Launch(before: () => { TimeManager.isSecoundTime = true; PlayerPrefs.SetInt("GameOverCountForAds", pop.Item1); });
             Wait(0.5f);
-            Assert.Equal(pop.Item2 != "", Active("CustomAdsPop"));
+            Assert.Equal(pop.Item2 != null, Active("CustomAdsPop"));
+            if (pop.Item1 == 10) Assert.True(Text("CustomAdsText") == ShopScreenScript._instace.UrlofCustomAds[0].message && Find("CustomAdsIcon").GetComponent<UnityEngine.UI.Image>().sprite.name == "CustomAdIcon0");
             foreach (string social in new[] { "Twitter", "Instagram", "Facebook" }) Assert.Equal(social == pop.Item2, Active(social));
         }
         NoErrors();
     }
 
     [Fact]
-    public void GameOverReadsTheBombNumberFromItsName()
+    public void GameOverReadsTheBombNumberFromItsNameAndSizesTheBlastByItsUpgrade()
     {
         Launch();
         Play();
@@ -188,11 +194,14 @@ public class RuleTests
         Assert.Equal(11, DataManagerScript._instace.index);
         Assert.True(PlayerPrefs.HasKey("WORLDENDINGAchievement"));
         Assert.True(main.isGameOver);
+        Assert.Equal(1.6f, main.BlastParticle.transform.localScale.x, 3);
 
-        Launch();
+        Launch(before: () => PlayerPrefs.SetInt("Boomb2UpgradeIndex", 8));
         Play();
+        MainScript._instance.Distance = 0.5f;
         MainScript._instance.CallOnGameOver(MainScript._instance.plateforms[0].transform.GetChild(2), "Bomb3_Grenade");
         Assert.Equal(3, DataManagerScript._instace.index);
+        Assert.Equal(0.5f * 1.8f, MainScript._instance.BlastParticle.transform.localScale.x, 3);
         Assert.False(PlayerPrefs.HasKey("WORLDENDINGAchievement"));
         NoErrors();
     }
@@ -217,7 +226,7 @@ public class RuleTests
     }
 
     [Fact]
-    public void AdsRemovedGrantFreeBarAndReviveWithoutAnAd()
+    public void AdsRemovedGrantFreeBarReviveAndDoublingWithoutAnAd()
     {
         Launch(before: () => PlayerPrefs.SetString("RemoveAds", "Yes"));
         Wait(4);
@@ -232,6 +241,11 @@ public class RuleTests
         Assert.False(Active("GameOverScreen"));
         Wait(3.2f);
         Assert.False(MainScript._instance.isGameOver);
+        Die();
+        Wait(8);
+        Tap("Watch2xAd");
+        Wait(3);
+        Assert.Equal(2UL, DataManagerScript._instace.AdsBoost);
         Assert.Equal(0, Logged("[ads]"));
         NoErrors();
     }
