@@ -36,10 +36,11 @@ static class Program
             string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0 || words[0].StartsWith("#")) continue;
             Console.WriteLine("> " + line.Trim());
+            string name = line.Trim().Substring(words[0].Length).Trim();
             switch (words[0])
             {
                 case "tap":
-                    if (!Engine.Tap(words[1])) Console.WriteLine("(nothing named " + words[1] + " takes a tap now)");
+                    if (!Engine.Tap(name)) Console.WriteLine("(nothing named " + name + " takes a tap now)");
                     Engine.Step();
                     break;
                 case "wait": Engine.Run(Number(words[1])); break;
@@ -47,8 +48,8 @@ static class Program
                 case "swipe": Engine.Swipe(Number(words[1])); break;
                 case "deliver": ISN_LocalNotificationsController.Deliver(int.Parse(words[1])); Engine.Step(); break;
                 case "show":
-                    GameObject go = Engine.Find(words[1]);
-                    if (go == null) { Console.WriteLine("(no object named " + words[1] + ")"); break; }
+                    GameObject go = Engine.Find(name);
+                    if (go == null) { Console.WriteLine("(no object named " + name + ")"); break; }
                     string text = go.GetComponent<TextMesh>() != null ? go.GetComponent<TextMesh>().text
                         : go.GetComponent<UnityEngine.UI.Text>() != null ? go.GetComponent<UnityEngine.UI.Text>().text : "";
                     Console.WriteLine(go.name + (go.activeInHierarchy ? " (active)" : " (inactive)") + (text.Length > 0 ? ": " + text : "")

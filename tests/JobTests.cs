@@ -503,6 +503,7 @@ public class JobTests
         Assert.Equal(1, Logged("App was laucnhed with notification id:" + test));
         Assert.Equal(1, Logged("[notification] cancelled " + week));
         Assert.Equal(1, Logged("in 604800 s"));
+        Assert.DoesNotContain(PlayerPrefs.GetInt("WeekNotificationid"), new[] { daily, week, test });
         ISN_LocalNotificationsController.Deliver(daily);
         Assert.False(PlayerPrefs.HasKey("DailyNotificationid"));
         NoErrors();

@@ -18,8 +18,8 @@ namespace SA.Common.Util
 {
     public static class IdFactory
     {
-        static int last;
-        public static int NextId { get { return ++last; } }
+        // The last id given is kept in the PlayerPrefs file, so ids stay unique across launches.
+        public static int NextId { get { int id = PlayerPrefs.GetInt("IdFactoryLastId") + 1; PlayerPrefs.SetInt("IdFactoryLastId", id); return id; } }
     }
 }
 
