@@ -15,6 +15,10 @@ public class AndroidNotification : MonoBehaviour {
         // The handler is subscribed before the load call so the loaded id is not missed.
         Singleton<AndroidNotificationManager>.Instance.LocadAppLaunchNotificationId();
     }
+
+    void OnDestroy() {
+        Singleton<AndroidNotificationManager>.Instance.OnNotificationIdLoaded -= OnNotificationIdLoaded;
+    }
     
   
 

@@ -23,4 +23,8 @@ public class CoinSineyEffact : MonoBehaviour
 void OnEnable(){
 	StartCoroutine (Start1 ());
 }
+
+void OnDisable(){
+	StopAllCoroutines ();
+}
 }

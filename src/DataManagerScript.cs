@@ -131,6 +131,7 @@ public class DataManagerScript : MonoBehaviour
 
     public void ReadData()
     {
+        FinalData.Clear();
 
 
         string[] dataLines;
@@ -254,7 +255,8 @@ public class DataManagerScript : MonoBehaviour
         _instace.UpdateDataScreen();
     }
     /// <summary>
-    /// "2B" gives "2000000000". Digits after '.' are dropped, so "1.5B" gives 1000000000.
+    /// "2B" gives "2000000000". Digits after '.' are dropped, so "1.5B" gives 1000000000; below
+    /// one the digit after '.' counts tenths, so "0.5B" gives 500000000.
     /// </summary>
     string BillionToString(string str)
     {
@@ -264,7 +266,7 @@ public class DataManagerScript : MonoBehaviour
 
             if (firstEntryFloat < 1)
             {
-                str = str.Remove(str.IndexOf('.'));
+                str = str.Substring(str.IndexOf('.') + 1);
                 return str.Split('B')[0] + "00000000";
             }
             else

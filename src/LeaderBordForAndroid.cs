@@ -46,6 +46,7 @@ public class LeaderBordForAndroid : MonoBehaviour
 		ListnersAdded=true;
 		// Adding Leaderboard Listners and other Listners.
 		GooglePlayConnection.ActionConnectionResultReceived += ActionConnectionResultReceived;
+		GooglePlayConnection.ActionPlayerDisconnected += OnPlayerDisconnected;
 		// Connecting and authenticating by Promting the user to Authenticate ( if he is not !)
 		GooglePlayConnection.Instance.Connect();
 

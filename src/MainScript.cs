@@ -1050,19 +1050,19 @@ public class MainScript : MonoBehaviour
         Debug.Log("Active Invisible Power ");
         // Saved value is restored as is, so a speed change made during slow motion is overwritten.
         float speed = smoothTime;
-        // Doubling smoothTime slows the damped rise; the old value is restored after 10 seconds
-        // unless the game ended first.
+        // Doubling smoothTime slows the damped rise; the old value is restored after 10 seconds,
+        // and the button comes back only if the game has not ended.
         smoothTime *= 2;
         isSlowMotionActivated = true;
         txt_slowdown.gameObject.SetActive(true);
-        txt_invisible.color = Color.white;
+        txt_slowdown.color = Color.white;
         SoundManager.instance.Play_Sfx_With_Force(BoostActivitedSound);
         CallbackDelay.Instance.CallAndDelay(10, () =>
         {
+            smoothTime = speed;
+            isSlowMotionActivated = false;
             if (!isGameOver)
             {
-                smoothTime = speed;
-                isSlowMotionActivated = false;
 
                 Debug.Log("Dactive slowmotion Power ");
 

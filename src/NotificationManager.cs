@@ -106,4 +106,9 @@ public class NotificationManager : MonoBehaviour
     void Update()
     {
     }
+
+    void OnDestroy()
+    {
+        ISN_LocalNotificationsController.OnLocalNotificationReceived -= OnNotificationReceived;
+    }
 }

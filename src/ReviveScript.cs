@@ -10,8 +10,7 @@ public class ReviveScript : MonoBehaviour
 {
 	public TextMesh txt_coutDown;
 	/// <summary>
-	/// count is not reset, so enabling the object again continues from where the last countdown
-	/// stopped.
+	/// count is set back to 5 on each enable, so every countdown runs from five.
 	/// </summary>
 	int count = 5;
 
@@ -29,6 +28,7 @@ public class ReviveScript : MonoBehaviour
 	}
 
 	void OnEnable(){
+		count = 5;
 		StartCoroutine (ReviveAnimation ());
 	}
 

@@ -50,12 +50,15 @@ public class SpinMachine : MonoBehaviour
     /// 1, so a later spin pays double only after its own ad.
     /// </summary>
     int indexofGift, RewadMultiplayer = 1;
+    Vector3 posOfCollectButton;
+    Coroutine handAnimation;
     /// <summary>
     /// Chooses the stop target once per scene load, from the spin count stored before this
     /// session's spins.
     /// </summary>
     private void Start()
     {
+        posOfCollectButton = WinPop.transform.GetChild(0).GetChild(0).localPosition;
         int totalSpin = 0;
         if (PlayerPrefs.HasKey("TotalSpins"))
         {
@@ -126,11 +129,11 @@ public class SpinMachine : MonoBehaviour
     public void ShowHand()
     {
         Hand.SetActive(true);
-        StartCoroutine(HandAnimation());
+        if (handAnimation != null) StopCoroutine(handAnimation);
+        handAnimation = StartCoroutine(HandAnimation());
     }
     /// <summary>
-    /// Loops forever; it ends only when Hand is deactivated, since nothing here calls
-    /// StopCoroutine.
+    /// Loops until ShowHand stops it to start it again, so one loop at most moves the hand.
     /// </summary>
     IEnumerator HandAnimation()
     {
@@ -434,8 +437,8 @@ public class SpinMachine : MonoBehaviour
     }
    
     /// <summary>
-    /// Restores every segment and win item to the hidden state and clears the flags so ShowSpinre
-    /// and StartSpin work again.
+    /// Restores every segment and win item to the hidden state, puts the win pop's buttons back and
+    /// clears the flags so ShowSpinre and StartSpin work again.
     /// </summary>
     void ResetAll()
     {
@@ -454,6 +457,8 @@ public class SpinMachine : MonoBehaviour
         TapToStartButton.gameObject.SetActive(true);
         if (tempString != null)
             WinItemParent.GetChild(indexofGift).GetChild(0).GetComponent<TextMesh>().text = tempString;
+        WinPop.transform.GetChild(0).GetChild(0).localPosition = posOfCollectButton;
+        WinPop.transform.GetChild(0).GetChild(1).gameObject.SetActive(true);
         isSpinerStop = false;
         isSpinStart = false;
         isSpinShow = false;

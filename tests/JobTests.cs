@@ -197,8 +197,10 @@ public class JobTests
         Die();
         Wait(8);
         Tap("Watch2xAd");
+        Tap("Collect");
         Wait(3);
         Assert.Equal(2UL, DataManagerScript._instace.AdsBoost);
+        NoErrors();
 
         Launch(before: () => PlayerPrefs.SetInt("Boost2", 1));
         Advertisement.Ready = false;
@@ -243,6 +245,19 @@ public class JobTests
         Assert.True(Find("Player").GetComponent<Collider2D>().enabled);
         Assert.True(Find("InvisibleButton").GetComponent<Collider2D>().enabled);
         NoErrors();
+
+        Launch(before: () => PlayerPrefs.SetInt("Boost3", 1));
+        Play();
+        Tap("SlowMotionButton");
+        Wait(2);
+        Die();
+        Wait(6);
+        Tap("Revive");
+        Wait(12);
+        Assert.True(MainScript._instance.smoothTime <= smooth);
+        clock = Text("TimeCount");
+        Wait(2);
+        Assert.NotEqual(clock, Text("TimeCount"));
     }
 
     [Fact]

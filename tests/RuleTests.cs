@@ -28,17 +28,15 @@ public class RuleTests
         Assert.True(OneOfTheTenths(data.CurrentRewads[2], 4000, 20000, 20));
         Assert.Equal(before + data.CurrentRewads[0], ulong.Parse(PlayerPrefs.GetString("Rewad0")));
 
-        data.FinalData.Clear();
         data.ExtraBoost = data.AdsBoost = 1;
         data.index = 10;
         data.ReadData();
         Assert.True(OneOfTheTenths(data.CurrentRewads[0], 1000000000, 2000000000, 1));
 
-        data.FinalData.Clear();
         data.StaticData[3] = "@Coins: 0.5B-1.5B\nsecond line@Gold: 1-1@Bones: 1-1@Gem1: 1-1@Gem2: 1-1@Gem3: 1-1@";
         data.index = 3;
         data.ReadData();
-        Assert.True(OneOfTheTenths(data.CurrentRewads[0], 0, 1000000000, 1));
+        Assert.True(OneOfTheTenths(data.CurrentRewads[0], 500000000, 1000000000, 1));
         NoErrors();
     }
 
@@ -158,6 +156,7 @@ public class RuleTests
             Call(spin, "StopSpiner");
             Wait(3);
             Assert.Equal("500 M", Text("Prize3"));
+            Assert.True(Active("DoublePrize") && Find("CollectPrize").transform.localPosition.x < 0);
             if (round == 1)
             {
                 Tap("DoublePrize");

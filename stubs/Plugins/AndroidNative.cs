@@ -122,6 +122,7 @@ public class GooglePlayConnection
     public static GooglePlayConnection Instance { get { return instance ?? (instance = new GooglePlayConnection()); } }
     public static GPConnectionState State { get; private set; }
     public static event Action<GooglePlayConnectionResult> ActionConnectionResultReceived;
+    public static event Action ActionPlayerDisconnected;
 
     public void Connect()
     {
@@ -138,6 +139,7 @@ public class GooglePlayConnection
     {
         State = GPConnectionState.STATE_DISCONNECTED;
         Engine.Print("[games] Google Play signed out");
+        ActionPlayerDisconnected?.Invoke();
     }
 }
 

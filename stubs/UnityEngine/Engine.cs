@@ -266,6 +266,7 @@ namespace UnityEngine
 
         static void Forget(Component c)
         {
+            if (c is MonoBehaviour dying && dying.awoken && !c.destroyed) Call(dying, "OnDestroy");
             c.destroyed = true;
             if (c is MonoBehaviour mb) { behaviours.Remove(mb); StopCoroutines(mb); }
         }
@@ -365,10 +366,10 @@ namespace UnityEngine
             return c;
         }
 
-        internal static void StopCoroutines(MonoBehaviour owner)
+        internal static void StopCoroutines(MonoBehaviour owner, Coroutine only = null)
         {
             foreach (Coroutine c in coroutines.ToArray())
-                if (c.owner == (object)owner) { c.done = true; coroutines.Remove(c); }
+                if (c.owner == (object)owner && (only == null || c == only)) { c.done = true; coroutines.Remove(c); }
         }
 
         static void Advance(Coroutine c)

@@ -142,6 +142,7 @@ namespace UnityEngine
     {
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
         public void StopAllCoroutines() { Engine.StopCoroutines(this); }
+        public void StopCoroutine(Coroutine routine) { Engine.StopCoroutines(this, routine); }
         public void Invoke(string methodName, float time) { Engine.Invoke(this, methodName, time); }
         public static void print(object message) { Debug.Log(message); }
 
