@@ -266,7 +266,7 @@ namespace UnityEngine
 
         static void Forget(Component c)
         {
-            if (c is MonoBehaviour dying && dying.awoken && !c.destroyed) Call(dying, "OnDestroy");
+            if (c is MonoBehaviour dying && dying.awoken) Call(dying, "OnDestroy");
             c.destroyed = true;
             if (c is MonoBehaviour mb) { behaviours.Remove(mb); StopCoroutines(mb); }
         }
