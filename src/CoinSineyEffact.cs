@@ -9,7 +9,7 @@ public class CoinSineyEffact : MonoBehaviour
 	public Material coinMat;
 
 
-	IEnumerator Start1 ()
+	IEnumerator ShineLoop ()
 	{
 		while (true) {
 			// Each sweep takes ten steps, 0.8 seconds in all.
@@ -21,7 +21,7 @@ public class CoinSineyEffact : MonoBehaviour
 	}
 
 void OnEnable(){
-	StartCoroutine (Start1 ());
+	StartCoroutine (ShineLoop ());
 }
 
 void OnDisable(){

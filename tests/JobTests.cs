@@ -1,4 +1,4 @@
-// One short test per job in JOBS.md, through the game's own scene as the example loads it.
+// One short test per thing the game offers, through the game's own scene as the example loads it.
 using System;
 using System.Linq;
 using GoogleMobileAds.Api;
@@ -11,7 +11,7 @@ using static Game;
 public class JobTests
 {
     [Fact]
-    public void Job01_LaunchAndStartScreen()
+    public void LaunchAndStartScreen()
     {
         Launch();
         Wait(0.5f);
@@ -35,7 +35,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job02_FirstLaunchTutorial()
+    public void FirstLaunchTutorial()
     {
         Launch(tutorialDone: false);
         Wait(3);
@@ -65,7 +65,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job03_ARun()
+    public void ARun()
     {
         Launch(before: () => { PlayerPrefs.SetInt("Boost3", 1); PlayerPrefs.SetInt("Boost4", 1); });
         Play();
@@ -87,7 +87,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job04_PlatformScore()
+    public void PlatformScore()
     {
         Launch(before: () => PlayerPrefs.SetInt("TotalPateformPassed", 199));
         Play();
@@ -106,7 +106,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job05_GameOverOnABomb()
+    public void GameOverOnABomb()
     {
         Launch(before: () => { for (int i = 0; i < 10; i++) PlayerPrefs.SetInt("Boomb" + i + "UpgradeIndex", 8); });
         Play();
@@ -130,7 +130,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job06_Revive()
+    public void Revive()
     {
         Launch();
         Play();
@@ -159,7 +159,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job07_ResultsAndCollect()
+    public void ResultsAndCollect()
     {
         Launch(before: () => { PlayerPrefs.SetInt("GameOverCount", 3); PlayerPrefs.SetInt("LevelProgress", 200); });
         Advertisement.Ready = false;
@@ -190,7 +190,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job08_DoublingARound()
+    public void DoublingARound()
     {
         Launch();
         Play();
@@ -220,7 +220,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job09_PowerUpsInARun()
+    public void PowerUpsInARun()
     {
         Launch(before: () => { PlayerPrefs.SetInt("Boost3", 1); PlayerPrefs.SetInt("Boost4", 2); });
         Play();
@@ -261,7 +261,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job10_GenieTrade()
+    public void GenieTrade()
     {
         Launch();
         Wait(4);
@@ -289,7 +289,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job11_BoostShop()
+    public void BoostShop()
     {
         Launch(before: () => PlayerPrefs.SetInt("totalSerialBars", 20));
         Wait(4);
@@ -310,7 +310,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job12_ExplosiveUpgrades()
+    public void ExplosiveUpgrades()
     {
         Launch(before: () => { PlayerPrefs.SetInt("totalSerialBars", 100); PlayerPrefs.SetInt("Boomb1UpgradeIndex", 8); PlayerPrefs.SetInt("UpgradeexplosivesCount", 4); });
         Wait(4);
@@ -338,7 +338,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job13_StoreScreen()
+    public void StoreScreen()
     {
         Launch(before: () => { PlayerPrefs.SetString("GlueySkine", "OK"); PlayerPrefs.SetInt("FreeBarAdsCount", 5); });
         Wait(4);
@@ -376,7 +376,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job14_GooglePlayPurchases()
+    public void GooglePlayPurchases()
     {
         Launch();
         Wait(4);
@@ -407,7 +407,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job15_AppStorePurchases()
+    public void AppStorePurchases()
     {
         Launch();
         Wait(4);
@@ -439,7 +439,7 @@ public class JobTests
     static ulong Owned(string kind) { return kind == "bars" ? (ulong)Bars : kind == "-" ? 0 : Reward(int.Parse(kind)); }
 
     [Fact]
-    public void Job16_DailySpin()
+    public void DailySpin()
     {
         Launch();
         Wait(4);
@@ -467,7 +467,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job17_TimedResetsAndOffers()
+    public void TimedResetsAndOffers()
     {
         DateTime today = DateTime.Today;
         Launch(before: () => { PlayerPrefs.SetString("DateAndTime", "" + today); PlayerPrefs.SetInt("FreeBarAdsCount", 6); });
@@ -500,7 +500,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job18_Notifications()
+    public void Notifications()
     {
         Launch();
         Wait(3);
@@ -525,7 +525,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job19_LeaderboardsAndAchievements()
+    public void LeaderboardsAndAchievements()
     {
         Launch(before: () => { PlayerPrefs.SetInt("BestScore", 1000000); PlayerPrefs.SetInt("totalSerialBars", 10); PlayerPrefs.SetInt("LevelProgress", 300); PlayerPrefs.SetInt("TotalPateformPassed", 40); });
         Wait(4);
@@ -555,7 +555,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job20_SoundAndMusic()
+    public void SoundAndMusic()
     {
         Launch();
         Wait(4);
@@ -576,7 +576,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job21_SocialAndCustomAdPops()
+    public void SocialAndCustomAdPops()
     {
         Launch(before: () => { TimeManager.isSecoundTime = true; PlayerPrefs.SetInt("GameOverCountForAds", 20); });
         Wait(1);
@@ -596,7 +596,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job22_RewardTableFromTheSheet()
+    public void RewardTableFromTheSheet()
     {
         using (SheetServer server = new SheetServer())
         {
@@ -623,7 +623,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job23_TallScreens()
+    public void TallScreens()
     {
         try
         {
@@ -644,7 +644,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job24_ScreenPieces()
+    public void ScreenPieces()
     {
         Launch();
         Wait(0.2f);
@@ -676,7 +676,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job25_FallingBombs()
+    public void FallingBombs()
     {
         Launch();
         Func<string, int> count = name => Engine.AllObjects().Count(o => o.name == name && o.activeInHierarchy);
